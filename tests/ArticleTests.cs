@@ -37,6 +37,8 @@ namespace CompareWord.Tests
             Assert.True(article.Save(""));
             Assert.Equal("one two", article.Contents);
             Assert.Equal("one two", File.ReadAllText(article.Path));
+            Assert.True(article.Save("café"));
+            Assert.Equal("café", new Article(article.Path, 2).Contents);
         }
 
         [Fact]
