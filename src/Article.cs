@@ -92,7 +92,7 @@ namespace CompareWord
                 FileStream fs = new FileStream(strpath, FileMode.Open, FileAccess.Read);
                 byte[] b = new byte[fs.Length];
                 fs.Read(b, 0, b.Length);
-                strArticle = Encoding.UTF8.GetString(b);
+                strArticle = Encoding.UTF8.GetString(b).TrimStart('\uFEFF');
                 // CRLF is folded to LF so each line break is one character, keeping word positions
                 // aligned with the '\n' splitter and a single-character newline display.
                 strArticle = strArticle.Replace(Article.crlf, Article.lf);

@@ -17,6 +17,7 @@ namespace CompareWord.Tests
         {
             Article article = new Article(Write("the cat\r\nthe end!"), 1);
             Assert.Equal("the cat\nthe end!", article.Contents);
+            Assert.Equal("the", new Article(Write("\uFEFFthe"), 2).Contents);
             int[] npositions = { 0, 3, 4, 7, 8, 11, 12, 16 };
             Assert.Equal(4, article.ArrayWords.Count);
             for (int i = 0; i < 4; i++)
