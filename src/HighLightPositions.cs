@@ -7,16 +7,16 @@ namespace CompareWord
 	/// </summary>
 	class HighLightPositions
 	{
-		ArrayList arrayHighlighs = new ArrayList();
+		ArrayList arrayHighlights = new ArrayList();
 
 		public void Clear()
 		{
-			arrayHighlighs.Clear();
+			arrayHighlights.Clear();
 		}
 
 		public int Count()
 		{
-			return arrayHighlighs.Count;
+			return arrayHighlights.Count;
 		}
 
 		/// <summary>
@@ -27,12 +27,12 @@ namespace CompareWord
 			HighLight h = new HighLight();
 			h.StartPos = startpos;
 			h.EndPos = endpos;
-			arrayHighlighs.Add(h);
+			arrayHighlights.Add(h);
 		}
 
 		public HighLight Get(int i)
 		{
-			return (HighLight)(arrayHighlighs[i]);
+			return (HighLight)(arrayHighlights[i]);
 		}
 
 	}
