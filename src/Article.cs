@@ -164,31 +164,31 @@ namespace CompareWord
             arrayWords.Clear();
 
             string strarticle1 = this.strArticle;
-            char[] spliter = { ' ', ',', '.', ':', ';', '\t', '\n' };
+            char[] splitter = { ' ', ',', '.', ':', ';', '\t', '\n' };
 
             int nstartpos = 0;
             // Adjacent separators yield empty strings, which the length check below skips; only
             // punctuation listed here splits words, so "word!" keeps its '!'.
-            string[] arrayn = strarticle1.Split(spliter);
-            if (arrayn.Length <= 0)
+            string[] strwords = strarticle1.Split(splitter);
+            if (strwords.Length <= 0)
                 return true;
-            string strword1 = null;
+            string strword = null;
 
             for (int j = 0;
-                j < arrayn.Length;
+                j < strwords.Length;
                 j++)
             {
-                strword1 = arrayn[j];
+                strword = strwords[j];
 
-                if (strword1.Length > 0)
+                if (strword.Length > 0)
                 {
                     // Searching from the end of the previous word keeps repeated words mapped to
                     // successive occurrences, so positions stay in text order.
-                    int npos = strarticle1.IndexOf(strword1, nstartpos);
-                    int wordlen = strword1.Length;
+                    int npos = strarticle1.IndexOf(strword, nstartpos);
+                    int wordlen = strword.Length;
                     // Words are compared by string hash, so two different words with equal hashes
                     // would count as a match.
-                    int nHashCode = strword1.GetHashCode();
+                    int nHashCode = strword.GetHashCode();
                     WordItem wordItem = new WordItem();
                     wordItem.HashCode = nHashCode;
                     wordItem.StartPos = npos;
