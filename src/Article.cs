@@ -163,13 +163,12 @@ namespace CompareWord
         {
             arrayWords.Clear();
 
-            string strarticle1 = this.strArticle;
             char[] splitter = { ' ', ',', '.', ':', ';', '\t', '\n' };
 
             int nstartpos = 0;
             // Adjacent separators yield empty strings, which the length check below skips; only
             // punctuation listed here splits words, so "word!" keeps its '!'.
-            string[] strwords = strarticle1.Split(splitter);
+            string[] strwords = this.strArticle.Split(splitter);
             if (strwords.Length <= 0)
                 return true;
             string strword = null;
@@ -184,13 +183,12 @@ namespace CompareWord
                 {
                     // Searching from the end of the previous word keeps repeated words mapped to
                     // successive occurrences, so positions stay in text order.
-                    int npos = strarticle1.IndexOf(strword, nstartpos);
+                    int npos = this.strArticle.IndexOf(strword, nstartpos);
                     int wordlen = strword.Length;
                     // Words are compared by string hash, so two different words with equal hashes
                     // would count as a match.
-                    int nHashCode = strword.GetHashCode();
                     WordItem wordItem = new WordItem();
-                    wordItem.HashCode = nHashCode;
+                    wordItem.HashCode = strword.GetHashCode();
                     wordItem.StartPos = npos;
                     wordItem.EndPos = npos + wordlen;
 
