@@ -9,10 +9,10 @@ namespace CompareWord
         public int narticle2;
         public int nrate;
 
-        public SameRate(int arc1, int arc2,int rate)
+        public SameRate(int narticle1, int narticle2,int rate)
         {
-            this.narticle1 = arc1;
-            this.narticle2 = arc2;
+            this.narticle1 = narticle1;
+            this.narticle2 = narticle2;
             this.nrate = rate;
         }
     }
